@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Data_商店列表_防具 : MonoBehaviour 
+{
+    [Header("属性")]
+    public string 属性_介绍;
+    public Sprite 属性_图标;
+    public int 属性_价格;
+    public 类型_防具 属性_出售单位;
+
+
+    [Header("UI")]
+    public Image UI_图标;
+    public Text UI_价格;
+    
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (UI_图标 != null && 属性_图标 != null)
+        {
+            UI_图标.sprite = 属性_图标;
+        }
+
+        if (UI_价格 != null)
+        {
+            UI_价格.text = 属性_价格.ToString();
+        }
+        
+    }
+
+}
