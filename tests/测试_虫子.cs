@@ -23,12 +23,17 @@ public class 测试_虫子 : 战斗测试
     [Fact]
     public void 尖虫冲得快_装甲虫打到附近所有单位_喷口虫的口水只伤玩家单位_潜行的黑豹看不见()
     {
-        AI_单位[] 单位 = 上场((类型_动物.乌龟, 类型_武器.棍子, 类型_防具.无), (类型_动物.乌龟, 类型_武器.棍子, 类型_防具.无), (类型_动物.黑豹, 类型_武器.棍子, 类型_防具.无));
-        AI_单位 尖虫 = 放虫("尖虫", 单位[0].transform.position + new Vector3(2, 0.5f, 0));
-        AI_单位 小虫 = 放虫("小虫", 单位[0].transform.position + new Vector3(2, -0.5f, 0));
-        AI_单位 看不见 = 放虫("小虫", 单位[2].transform.position + new Vector3(1.5f, -1, 0));
+        AI_单位 乌龟 = 上场((类型_动物.乌龟, 类型_武器.棍子, 类型_防具.无))[0];
+        AI_单位 尖虫 = 放虫("尖虫", 乌龟.transform.position + new Vector3(2, 0.5f, 0));
+        AI_单位 小虫 = 放虫("小虫", 乌龟.transform.position + new Vector3(2, -0.5f, 0));
         Engine.Run(0.3f);
+        Assert.Equal((乌龟, 乌龟), (尖虫.目标, 小虫.目标));
         Assert.True(尖虫.Data_Rig.velocity.magnitude > 2 * 小虫.Data_Rig.velocity.magnitude);
+
+        场景.加载();
+        AI_单位 黑豹 = 上场((类型_动物.黑豹, 类型_武器.棍子, 类型_防具.无))[0];
+        AI_单位 看不见 = 放虫("小虫", 黑豹.transform.position + new Vector3(1.5f, 0, 0));
+        Engine.Run(0.3f);
         Assert.Null(看不见.目标);
 
         场景.加载();
@@ -37,14 +42,14 @@ public class 测试_虫子 : 战斗测试
         买动物(类型_动物.乌龟);
         商店.开始游戏();
         Engine.Run(1);
-        单位 = 场上动物();
+        AI_单位[] 单位 = 场上动物();
         AI_单位 装甲虫 = 放虫("装甲虫", 单位[0].旗帜.position + new Vector3(0.5f, 0, 0));
         装甲虫.生命值 = 1000;
         等到(() => 单位[0].生命值 < 40 || 单位[1].生命值 < 40);
         Assert.Equal((36f, 36f), (单位[0].生命值, 单位[1].生命值));
 
         场景.加载();
-        AI_单位 乌龟 = 上场((类型_动物.乌龟, 类型_武器.棍子, 类型_防具.无))[0];
+        乌龟 = 上场((类型_动物.乌龟, 类型_武器.棍子, 类型_防具.无))[0];
         AI_单位 喷口虫 = 放虫("喷口虫", 乌龟.transform.position + new Vector3(3.5f, 0, 0));
         AI_单位 挡路 = 放虫("小虫", 乌龟.transform.position + new Vector3(1.5f, 0, 0));
         挡路.速度 = 0;
