@@ -78,7 +78,7 @@ public static class Program
     }
 
     //按下鼠标, 分几帧移到另一点, 松开
-    static void 拖动(Vector3 起点, Vector3 终点)
+    public static void 拖动(Vector3 起点, Vector3 终点)
     {
         Input.PressMouse(起点);
         Engine.Frame();
