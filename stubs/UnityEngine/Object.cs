@@ -48,7 +48,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => transform.parent == null ? active : active && transform.parent.gameObject.activeInHierarchy;
         internal bool inScene => !destroyed && !transform.root.gameObject.asset;
