@@ -91,13 +91,15 @@ public static class Program
         Engine.Frame();
     }
 
+    //队伍的单位框1到4
+    static Transform[] 单位框() => new[] { 场景.物体_商店.UI_单位框1, 场景.物体_商店.UI_单位框2, 场景.物体_商店.UI_单位框3, 场景.物体_商店.UI_单位框4 };
+
+    //框里的单位, 按顺序
+    static Data_商店列表_玩家单位[] 框里的单位(Transform 框) =>
+        Enumerable.Range(0, 框.childCount).Select(i => 框.GetChild(i).GetComponent<Data_商店列表_玩家单位>()).ToArray();
+
     //单位框1到4里的单位, 按顺序
-    public static Data_商店列表_玩家单位[] 单位列表()
-    {
-        Data_商店 商店 = 场景.物体_商店;
-        return new[] { 商店.UI_单位框1, 商店.UI_单位框2, 商店.UI_单位框3, 商店.UI_单位框4 }
-            .SelectMany(框 => Enumerable.Range(0, 框.childCount).Select(i => 框.GetChild(i).GetComponent<Data_商店列表_玩家单位>())).ToArray();
-    }
+    public static Data_商店列表_玩家单位[] 单位列表() => 单位框().SelectMany(框里的单位).ToArray();
 
     //屏幕上看得到的东西
     public static string 屏幕()
@@ -128,12 +130,11 @@ public static class Program
             屏.AppendLine("      " + string.Join(" ", 场景.商店_武器.Values.Select(列表 => 列表.UI_图标.sprite?.name + 列表.UI_价格.text)));
             屏.AppendLine("      " + string.Join(" ", 场景.商店_防具.Values.Select(列表 => 列表.UI_图标.sprite?.name + 列表.UI_价格.text)));
             int 编号 = 0;
-            foreach (Transform 框 in new[] { 商店.UI_单位框1, 商店.UI_单位框2, 商店.UI_单位框3, 商店.UI_单位框4 })
+            foreach (Transform 框 in 单位框())
             {
                 屏.Append(框.name + ":");
-                for (int i = 0; i < 框.childCount; i++)
+                foreach (Data_商店列表_玩家单位 单位 in 框里的单位(框))
                 {
-                    Data_商店列表_玩家单位 单位 = 框.GetChild(i).GetComponent<Data_商店列表_玩家单位>();
                     屏.Append(" " + ++编号 + "." + 图(单位.UI_图标) + "[" + 图(单位.UI_武器) + "]");
                     屏.Append((图(单位.UI_防具) != "" ? "[" + 图(单位.UI_防具) + "]" : "") + (单位.UI_选择遮罩.gameObject.activeSelf ? "*" : ""));
                 }

@@ -18,6 +18,16 @@ public abstract class 场景测试
 
     protected static void 帧() => Engine.Frame();
 
+    //跑帧直到条件成立
+    protected static void 等到(Func<bool> 条件, float 最多秒 = 20)
+    {
+        for (float 秒 = 0; !条件(); 秒 += Time.deltaTime)
+        {
+            Assert.True(秒 < 最多秒, "等不到");
+            帧();
+        }
+    }
+
     protected static AI_单位[] 场上动物() =>
         GameObject.FindGameObjectsWithTag("玩家单位").Select(g => g.GetComponent<AI_单位>()).Where(u => u.小动物).ToArray();
 
@@ -74,14 +84,4 @@ public abstract class 战斗测试 : 场景测试
         UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Obj_" + 虫子), 位置, Quaternion.identity).GetComponent<AI_单位>();
 
     protected static T 武器<T>(AI_单位 单位) where T : AI_武器 => 单位.Data_武器节点.GetChild(0).GetComponent<T>();
-
-    //跑帧直到条件成立
-    protected static void 等到(Func<bool> 条件, float 最多秒 = 20)
-    {
-        for (float 秒 = 0; !条件(); 秒 += Time.deltaTime)
-        {
-            Assert.True(秒 < 最多秒, "等不到");
-            帧();
-        }
-    }
 }

@@ -43,6 +43,10 @@ public class 测试_投射 : 战斗测试
         //虫子不动: 方向不同只因散射
         放虫("装甲虫", 机枪.transform.position + new Vector3(4, 0, 0)).速度 = 0;
         var 方向 = new System.Collections.Generic.HashSet<float>();
-        等到(() => 子弹().All(子弹 => 方向.Add(子弹.方向.y) || true) && 方向.Count >= 3, 2);
+        等到(() =>
+        {
+            方向.UnionWith(子弹().Select(子弹 => 子弹.方向.y));
+            return 方向.Count >= 3;
+        }, 2);
     }
 }

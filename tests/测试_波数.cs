@@ -72,7 +72,8 @@ public class 测试_波数 : 场景测试
 
         场景.加载();
         场景.按下_开始();
-        等到房子毁掉();
+        等到(() => 场景.物体_房子.生命值 <= 0, 120);
+        帧();
         Assert.True(商店.UI_对话框_游戏失败.gameObject.activeSelf);
         Assert.Equal(0, Mannger_游戏管理器.GetMannger.游戏速度);
 
@@ -81,16 +82,6 @@ public class 测试_波数 : 场景测试
         Assert.Equal((1f, 200, 1, false), (Mannger_游戏管理器.GetMannger.游戏速度, 商店.属性_金钱, 商店.属性_波数, 商店.UI_对话框_游戏失败.gameObject.activeSelf));
         Assert.Equal(new[] { 场景.物体_房子.gameObject }, GameObject.FindGameObjectsWithTag("玩家单位").Concat(GameObject.FindGameObjectsWithTag("敌人")));
         Assert.Empty(Program.单位列表());
-    }
-
-    static void 等到房子毁掉()
-    {
-        for (int 秒 = 0; 场景.物体_房子.生命值 > 0; 秒++)
-        {
-            Assert.True(秒 < 120);
-            Engine.Run(1);
-        }
-        帧();
     }
 
     [Fact]
