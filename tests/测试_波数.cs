@@ -38,6 +38,20 @@ public class 测试_波数 : 场景测试
     }
 
     [Fact]
+    public void 第4波的装甲虫也等停顿过了才出()
+    {
+        商店.属性_波数 = 4;
+        场景.按下_开始();
+        //第4波第0小波: 小虫三只, 尖虫一只
+        等到(() => 虫子().Length == 4, 10);
+        清场();
+        Engine.Run(4.5f);
+        Assert.Empty(虫子());
+        Engine.Run(1.5f);
+        Assert.Contains("Obj_装甲虫(Clone)", 虫子().Select(虫 => 虫.name));
+    }
+
+    [Fact]
     public void 清完一波打开下一波对话框_下一波付80乘波数_清走场上的动物和旗帜()
     {
         商店.属性_金钱 = 1000;

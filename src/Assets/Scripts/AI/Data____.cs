@@ -195,9 +195,12 @@ public class Data_刷怪器 : MonoBehaviour
                 }
                 if (敌人3 != null && 波数_敌人数量3[波数_当前波数] > 0)
                 {
-                    Instantiate(敌人3, 敌人出现位置[Random.Range(0, 敌人出现位置.Length)].position + new Vector3(0, Random.Range(-2, 2), 0), Quaternion.identity);
-                    波数_敌人出击间隔 = 0;
-                    波数_敌人数量3[波数_当前波数] -= 1;
+                    if (波间隔 <= 0)
+                    {
+                        Instantiate(敌人3, 敌人出现位置[Random.Range(0, 敌人出现位置.Length)].position + new Vector3(0, Random.Range(-2, 2), 0), Quaternion.identity);
+                        波数_敌人出击间隔 = 0;
+                        波数_敌人数量3[波数_当前波数] -= 1;
+                    }
                     检查是否完成了敌人出击 = false;
                 }
                 if (敌人4 != null && 波数_敌人数量4[波数_当前波数] > 0)
