@@ -22,7 +22,7 @@ public class AI_武器_草叉 : AI_武器_主_近战
                     额外伤害 = 8f;
                     额外击退 = 8f;
                 }
-                目标.受伤(攻击力 + 额外伤害 * Data.属性加成_近战伤害乘数, 击退 + 额外击退, Data.transform);
+                目标.受伤((攻击力 + 额外伤害) * Data.属性加成_近战伤害乘数, 击退 + 额外击退, Data.transform);
                 if (音效_攻击.Length > 0)
                 {
                     Data_Audio.clip = 音效_攻击[Random.Range(0, 音效_攻击.Length)];

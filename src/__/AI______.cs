@@ -22,7 +22,7 @@ public class AI_武器_机枪 : AI_武器_投射物
             GameObject 实体 = Instantiate(投射物, Data.transform.position, Quaternion.identity);
             AI_子弹 额外实体 = 实体.GetComponent<AI_子弹>();
             额外实体.攻击力 = 攻击力;
-            float 修正x = Random.Range(-7, 7);
+            float 修正x = Random.Range(-7f, 7f);
             Vector2 方向 = (目标.transform.position - Data.transform.position).normalized;
             额外实体.方向 = Quaternion.AngleAxis(修正x, new Vector3(0, 0, 1)) * 方向;
             额外实体.高度 = 0.25f;

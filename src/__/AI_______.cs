@@ -152,7 +152,7 @@ public class AI_武器_投射物 : AI_武器
         }
         else
         {
-            武器节点.rotation = new Quaternion(0, 0, 0, 0);
+            武器节点.rotation = Quaternion.identity;
         }
     }
 

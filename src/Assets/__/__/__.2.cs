@@ -36,7 +36,7 @@ public class AI_武器 : MonoBehaviour
     //旋转重置
     public void 旋转重置()
     {
-        transform.rotation = new Quaternion(0, 0, 0, 0);
+        transform.rotation = Quaternion.identity;
     }
 
 }
