@@ -68,16 +68,16 @@ using UnityEngine.UI;
                 {
                     if (Vector3.Distance(transform.position, Enemy[i].transform.position) < 攻击范围 * 1.05f)
                     {
-                        AI_单位 目标 = Enemy[i].GetComponent<AI_单位>();
-                        if (目标 != null)
+                        AI_单位 单位 = Enemy[i].GetComponent<AI_单位>();
+                        if (单位 != null)
                         {
                             if (count >= 3)
                             {
-                                目标.受伤(攻击力 * 0.25f, 击退, transform);
+                                单位.受伤(攻击力 * 0.25f, 击退, transform);
                             }
                             else
                             {
-                                目标.受伤(攻击力, 击退, transform);
+                                单位.受伤(攻击力, 击退, transform);
                             }
                             count++;
                         }

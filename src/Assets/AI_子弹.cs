@@ -74,20 +74,20 @@ public class AI_子弹 : MonoBehaviour
     {
         if (生命值 > 0)
         {
-            AI_单位 之后目标 = collision.GetComponent<AI_单位>();
-            if (之后目标 != null)
+            AI_单位 单位 = collision.GetComponent<AI_单位>();
+            if (单位 != null)
             {
-                if (之后目标.生命值 > 0)
+                if (单位.生命值 > 0)
                 {
                     生命值 -= 1;
-                    之后目标.受伤(攻击力, 击退, transform);
+                    单位.受伤(攻击力, 击退, transform);
                     if(音效_攻击.Length > 0)
                     {
-                        GameObject audio_true = new GameObject();
-                        AudioSource audio_file = audio_true.AddComponent<AudioSource>();
-                        audio_file.clip = 音效_攻击[Random.Range(0, 音效_攻击.Length)];
-                        audio_file.Play();
-                        Destroy(audio_true, audio_file.clip.length);
+                        GameObject 音效物体 = new GameObject();
+                        AudioSource 音效播放器 = 音效物体.AddComponent<AudioSource>();
+                        音效播放器.clip = 音效_攻击[Random.Range(0, 音效_攻击.Length)];
+                        音效播放器.Play();
+                        Destroy(音效物体, 音效播放器.clip.length);
                     }
                     if (生命值 <= 0)
                     {

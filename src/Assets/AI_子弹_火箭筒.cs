@@ -45,11 +45,11 @@ public class AI_子弹_火箭筒 : AI_子弹
                 生命值 = 0;
                 if (音效_攻击.Length > 0)
                 {
-                    GameObject audio_true = new GameObject();
-                    AudioSource audio_file = audio_true.AddComponent<AudioSource>();
-                    audio_file.clip = 音效_攻击[Random.Range(0, 音效_攻击.Length)];
-                    audio_file.Play();
-                    Destroy(audio_true, audio_file.clip.length);
+                    GameObject 音效物体 = new GameObject();
+                    AudioSource 音效播放器 = 音效物体.AddComponent<AudioSource>();
+                    音效播放器.clip = 音效_攻击[Random.Range(0, 音效_攻击.Length)];
+                    音效播放器.Play();
+                    Destroy(音效物体, 音效播放器.clip.length);
                 }
                 Data_Ani.SetBool("death", true);
                 速度 = 0;
@@ -63,37 +63,37 @@ public class AI_子弹_火箭筒 : AI_子弹
     {
         if (生命值 > 0)
         {
-            AI_单位 之后目标 = collision.GetComponent<AI_单位>();
-            if (之后目标 != null)
+            AI_单位 单位 = collision.GetComponent<AI_单位>();
+            if (单位 != null)
             {
                 bool 可以伤害 = true;
                 if(目标 != null)
                 {
-                    if(目标.GetComponent<AI_单位>().标签_大型单位 && !之后目标.标签_大型单位)
+                    if(目标.GetComponent<AI_单位>().标签_大型单位 && !单位.标签_大型单位)
                     {
                         可以伤害 = false;
                     }
                 }
                 if (可以伤害)
                 {
-                    if (之后目标.生命值 > 0)
+                    if (单位.生命值 > 0)
                     {
                         生命值 -= 1;
-                        if (之后目标.标签_大型单位)
+                        if (单位.标签_大型单位)
                         {
-                            之后目标.受伤(攻击力 + 75, 击退, transform);
+                            单位.受伤(攻击力 + 75, 击退, transform);
                         }
                         else
                         {
-                            之后目标.受伤(攻击力, 击退, transform);
+                            单位.受伤(攻击力, 击退, transform);
                         }
                         if (音效_攻击.Length > 0)
                         {
-                            GameObject audio_true = new GameObject();
-                            AudioSource audio_file = audio_true.AddComponent<AudioSource>();
-                            audio_file.clip = 音效_攻击[Random.Range(0, 音效_攻击.Length)];
-                            audio_file.Play();
-                            Destroy(audio_true, audio_file.clip.length);
+                            GameObject 音效物体 = new GameObject();
+                            AudioSource 音效播放器 = 音效物体.AddComponent<AudioSource>();
+                            音效播放器.clip = 音效_攻击[Random.Range(0, 音效_攻击.Length)];
+                            音效播放器.Play();
+                            Destroy(音效物体, 音效播放器.clip.length);
                         }
                         Data_Ani.SetBool("death", true);
                         速度 = 0;

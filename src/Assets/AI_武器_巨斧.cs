@@ -24,16 +24,16 @@ public class AI_武器_巨斧 : AI_武器_主_近战
             {
                 if (Vector3.Distance(transform.position, 敌人[i].transform.position) < 攻击范围 * 1.05f)
                 {
-                    AI_单位 之后目标 = 敌人[i].GetComponent<AI_单位>();
-                    if (之后目标 != null)
+                    AI_单位 单位 = 敌人[i].GetComponent<AI_单位>();
+                    if (单位 != null)
                     {
                         if (数量 >= 3)
                         {
-                            之后目标.受伤(攻击力 * 0.25f, 击退, transform);
+                            单位.受伤(攻击力 * 0.25f, 击退, transform);
                         }
                         else
                         {
-                            之后目标.受伤(攻击力, 击退, transform);
+                            单位.受伤(攻击力, 击退, transform);
                         }
                         数量++;
                     }

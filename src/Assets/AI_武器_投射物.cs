@@ -145,8 +145,8 @@ public class AI_武器_投射物 : AI_武器
             }
             if (武器旋转)
             {
-                Vector2 值上 = (目标.transform.position - Data.transform.position).normalized;
-                float Z轴 = Vector2.SignedAngle(Vector2.up, 值上) + Data.transform.localScale.x * 90f;
+                Vector2 方向 = (目标.transform.position - Data.transform.position).normalized;
+                float Z轴 = Vector2.SignedAngle(Vector2.up, 方向) + Data.transform.localScale.x * 90f;
                 武器节点.rotation = Quaternion.Euler(0, 0, Z轴);
             }
         }
@@ -170,20 +170,20 @@ public class AI_武器_投射物 : AI_武器
                     {
                         if (Vector2.Distance(Data.transform.position, 敌人[i].transform.position) < 攻击范围)
                         {
-                            AI_单位 之后目标 = 敌人[i].GetComponent<AI_单位>();
-                            if (之后目标 != null)
+                            AI_单位 单位 = 敌人[i].GetComponent<AI_单位>();
+                            if (单位 != null)
                             {
-                                if (之后目标.生命值 > 0)
+                                if (单位.生命值 > 0)
                                 {
                                     if (目标 == null)
                                     {
-                                        目标 = 之后目标;
+                                        目标 = 单位;
                                     }
                                     else
                                     {
                                         if (Vector2.Distance(transform.position, 敌人[i].transform.position) < Vector2.Distance(transform.position, 目标.transform.position))
                                         {
-                                            目标 = 之后目标;
+                                            目标 = 单位;
                                         }
                                     }
                                 }

@@ -20,20 +20,20 @@ public class AI_武器_火箭筒 : AI_武器_投射物
                 {
                     if (Vector2.Distance(Data.transform.position, 敌人[i].transform.position) < 攻击范围)
                     {
-                        AI_单位 之后目标 = 敌人[i].GetComponent<AI_单位>();
-                        if (之后目标 != null)
+                        AI_单位 单位 = 敌人[i].GetComponent<AI_单位>();
+                        if (单位 != null)
                         {
-                            if (之后目标.生命值 > 0 && 之后目标.标签_大型单位)
+                            if (单位.生命值 > 0 && 单位.标签_大型单位)
                             {
                                 if (目标 == null || !目标.标签_大型单位)
                                 {
-                                    目标 = 之后目标;
+                                    目标 = 单位;
                                 }
                                 else
                                 {
                                     if (Vector2.Distance(transform.position, 敌人[i].transform.position) < Vector2.Distance(transform.position, 目标.transform.position))
                                     {
-                                        目标 = 之后目标;
+                                        目标 = 单位;
                                     }
                                 }
                             }
@@ -46,20 +46,20 @@ public class AI_武器_火箭筒 : AI_武器_投射物
                     {
                         if (Vector2.Distance(Data.transform.position, 敌人[i].transform.position) < 攻击范围)
                         {
-                            AI_单位 之后目标 = 敌人[i].GetComponent<AI_单位>();
-                            if (之后目标 != null)
+                            AI_单位 单位 = 敌人[i].GetComponent<AI_单位>();
+                            if (单位 != null)
                             {
-                                if (之后目标.生命值 > 0)
+                                if (单位.生命值 > 0)
                                 {
                                     if (目标 == null)
                                     {
-                                        目标 = 之后目标;
+                                        目标 = 单位;
                                     }
                                     else
                                     {
                                         if (Vector2.Distance(transform.position, 敌人[i].transform.position) < Vector2.Distance(transform.position, 目标.transform.position))
                                         {
-                                            目标 = 之后目标;
+                                            目标 = 单位;
                                         }
                                     }
                                 }

@@ -99,20 +99,20 @@ public class Data_刷怪器 : MonoBehaviour
     /// </summary>
     public void 读取波敌人()
     {
-        Data_刷怪器 Temp = Resources.Load<GameObject>("刷怪器_第"+ Data_商店.GetMannger.属性_波数+"波").GetComponent<Data_刷怪器>();
-        敌人1 = Temp.敌人1;
-        敌人2 = Temp.敌人2;
-        敌人3 = Temp.敌人3;
-        敌人4 = Temp.敌人4;
-        波数_最大波数 = Temp.波数_最大波数;
+        Data_刷怪器 本波数据 = Resources.Load<GameObject>("刷怪器_第"+ Data_商店.GetMannger.属性_波数+"波").GetComponent<Data_刷怪器>();
+        敌人1 = 本波数据.敌人1;
+        敌人2 = 本波数据.敌人2;
+        敌人3 = 本波数据.敌人3;
+        敌人4 = 本波数据.敌人4;
+        波数_最大波数 = 本波数据.波数_最大波数;
         波数_敌人数量1.RemoveRange(0, 波数_敌人数量1.Count);
         波数_敌人数量2.RemoveRange(0, 波数_敌人数量2.Count);
         波数_敌人数量3.RemoveRange(0, 波数_敌人数量3.Count);
         波数_敌人数量4.RemoveRange(0, 波数_敌人数量4.Count);
-        波数_敌人数量1.AddRange(Temp.波数_敌人数量1);
-        波数_敌人数量2.AddRange(Temp.波数_敌人数量2);
-        波数_敌人数量3.AddRange(Temp.波数_敌人数量3);
-        波数_敌人数量4.AddRange(Temp.波数_敌人数量4);
+        波数_敌人数量1.AddRange(本波数据.波数_敌人数量1);
+        波数_敌人数量2.AddRange(本波数据.波数_敌人数量2);
+        波数_敌人数量3.AddRange(本波数据.波数_敌人数量3);
+        波数_敌人数量4.AddRange(本波数据.波数_敌人数量4);
     }
     /// <summary>
     /// 判定下一波
