@@ -123,7 +123,7 @@ public class AI_武器_主_近战 : AI_武器
             {
                 Data.目标 = 目标;
 
-                if (((Vector2)(目标.transform.position - Data.transform.position).normalized).x > 0)
+                if ((目标.transform.position - Data.transform.position).normalized.x > 0)
                 {
                     Data.transform.localScale = new Vector3(1, 1, 1);
                 }

@@ -367,7 +367,7 @@ public class Data_商店 : MonoBehaviour
         if (队伍.childCount > 0)
         {
             GameObject 旗帜物体 = Instantiate(物体_旗帜, 位置_动物初始位置1.position, Quaternion.identity);
-            旗帜物体.GetComponent<Data_旗帜>().数字 = 1;
+            旗帜物体.GetComponent<Data_旗帜>().数字 = 旗帜编号;
             float 行数 = (队伍.childCount - 1) / 5 + 1;
             int 总数 = 0;
             for (int 行 = 0; 行 < 行数; 行++)
@@ -422,7 +422,7 @@ public class Data_商店 : MonoBehaviour
         if (队伍.childCount > 0)
         {
             GameObject 旗帜物体 = Instantiate(物体_旗帜, 位置_动物初始位置2.position, Quaternion.identity);
-            旗帜物体.GetComponent<Data_旗帜>().数字 = 2;
+            旗帜物体.GetComponent<Data_旗帜>().数字 = 旗帜编号;
             float 行数 = (队伍.childCount - 1) / 5 + 1;
             int 总数 = 0;
             for (int 行 = 0; 行 < 行数; 行++)
@@ -477,7 +477,7 @@ public class Data_商店 : MonoBehaviour
         if (队伍.childCount > 0)
         {
             GameObject 旗帜物体 = Instantiate(物体_旗帜, 位置_动物初始位置3.position, Quaternion.identity);
-            旗帜物体.GetComponent<Data_旗帜>().数字 = 3;
+            旗帜物体.GetComponent<Data_旗帜>().数字 = 旗帜编号;
             float 行数 = (队伍.childCount - 1) / 5 + 1;
             int 总数 = 0;
             for (int 行 = 0; 行 < 行数; 行++)
@@ -532,7 +532,7 @@ public class Data_商店 : MonoBehaviour
         if (队伍.childCount > 0)
         {
             GameObject 旗帜物体 = Instantiate(物体_旗帜, 位置_动物初始位置4.position, Quaternion.identity);
-            旗帜物体.GetComponent<Data_旗帜>().数字 = 4;
+            旗帜物体.GetComponent<Data_旗帜>().数字 = 旗帜编号;
             float 行数 = (队伍.childCount - 1) / 5 + 1;
             int 总数 = 0;
             for (int 行 = 0; 行 < 行数; 行++)
@@ -610,31 +610,27 @@ public class Data_商店 : MonoBehaviour
             switch (i)
             {
                 case 1:
-                    Transform 队伍1 = UI_单位框1;
-                    if (队伍1.childCount < 25)
+                    if (UI_单位框1.childCount < 25)
                     {
-                        单位_选中单位.transform.parent = 队伍1;
+                        单位_选中单位.transform.parent = UI_单位框1;
                     }
                     break;
                 case 2:
-                    Transform 队伍2 = UI_单位框2;
-                    if (队伍2.childCount < 25)
+                    if (UI_单位框2.childCount < 25)
                     {
-                        单位_选中单位.transform.parent = 队伍2;
+                        单位_选中单位.transform.parent = UI_单位框2;
                     }
                     break;
                 case 3:
-                    Transform 队伍3 = UI_单位框3;
-                    if (队伍3.childCount < 25)
+                    if (UI_单位框3.childCount < 25)
                     {
-                        单位_选中单位.transform.parent = 队伍3;
+                        单位_选中单位.transform.parent = UI_单位框3;
                     }
                     break;
                 case 4:
-                    Transform 队伍4 = UI_单位框4;
-                    if (队伍4.childCount < 25)
+                    if (UI_单位框4.childCount < 25)
                     {
-                        单位_选中单位.transform.parent = 队伍4;
+                        单位_选中单位.transform.parent = UI_单位框4;
                     }
                     break;
             }
