@@ -10,7 +10,7 @@ public class AI_武器_机枪 : AI_武器_投射物
 {
 
     //伤害
-    public virtual void 伤害()
+    public override void 伤害()
     {
         if (目标 != null)
         {

@@ -9,7 +9,7 @@ using UnityEngine;
 public class AI_武器_草叉 : AI_武器_主_近战
 {
     //伤害
-    public virtual void 伤害()
+    public override void 伤害()
     {
         if (目标 != null)
         {

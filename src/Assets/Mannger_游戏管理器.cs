@@ -16,7 +16,7 @@ public class Mannger_游戏管理器 : MonoBehaviour
     public float 家园y上限 = 3.25f;
     public float 家园y下限 = -7f;
 
-    // 检测距离
+    // 检测时间
     public float 检测_时间上限 = 1f;
     public float 检测_时间点 = 0;
     public float 检测_时间间隔 = 0.1f;
